@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour
 		// Title enters from the left at 0.6 s, plane at 1 s, then buttons from the right every 0.2
 		// s until 2 s.
 		iTween.MoveFrom (title, iTween.Hash ("x", -15, "time", 0.5, "delay", 0.6, "islocal", true, "easetype",iTween.EaseType.easeOutCirc));
-		iTween.MoveFrom (Aeroplane, iTween.Hash ("x", -15, "time", 0.8, "delay", 1, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
+		iTween.MoveFrom (Aeroplane, iTween.Hash ("x", -15, "time", 0.8, "delay", 1, "islocal", true, "easetype", iTween.EaseType.easeOutCirc, "oncomplete", "rb", "oncompletetarget", this.gameObject));
 		iTween.MoveFrom (storebtn, iTween.Hash ("x", 15, "time", 0.8, "delay", 1.4, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
 		iTween.MoveFrom (settingsbtn, iTween.Hash ("x", 15, "time", 0.8, "delay", 1.6, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));
 		iTween.MoveFrom (playbtn, iTween.Hash ("x", 15, "time", 0.8, "delay", 1.8, "islocal", true, "easetype", iTween.EaseType.easeOutCirc));

@@ -18,7 +18,7 @@ public class mute : MonoBehaviour {
 	{
 		print("OnMouseDown");
 
-		if(PlayerPrefs.GetString("muteon") =="false")
+		if(PlayerPrefs.GetString("muteon") !="true")
         {
 	        mute1 = true;
 	        AudioListener.volume = 0;

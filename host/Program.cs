@@ -35,7 +35,8 @@ public static class Host
 			Wait (number);
 		else if (command == "score" && numbers)
 			MenuPage.lvlscore = (int)number;
-		else if (command == "screen" && words.Length == 3 && numbers && int.TryParse (word, out Screen.width)) {
+		else if (command == "screen" && words.Length == 3 && numbers && int.TryParse (word, out int width)) {
+			Screen.width = width;
 			Screen.height = (int)number;
 		} else if (command == "key" && Enum.TryParse (word, out KeyCode key)) {
 			Input.Key (key, true);
@@ -84,7 +85,7 @@ public static class Host
 				line += " inset " + o.guiTexture.pixelInset;
 			if (o.renderer)
 				line += " offset " + o.renderer.material.mainTextureOffset;
-			if (o.GetComponent<Camera> ())
+			if (o.transform.localRotation.w != 1)
 				line += " rotation " + o.transform.localRotation;
 			Console.WriteLine (line);
 		}

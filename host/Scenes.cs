@@ -58,6 +58,7 @@ public static class Scenes
 	public static void Register ()
 	{
 		Engine.scenes["Menu"] = () => {
+			// The fitted objects come before Menu, so they are fitted before Menu's tweens take their places.
 			GameObject aeroplane = Make ("Aeroplane", 0, -1.2f);
 			GameObject title = Make ("title", -1, 3);
 			title.AddComponent<adjustToScreen> ().ShouldScale = true;

@@ -17,12 +17,14 @@ public class MobileControls : MonoBehaviour {
     /// Limits are fractions of screen height: on an 800-pixel-tall screen the knob stays between y
     /// 416 and 640.
     /// </summary>
-    private float topBoundary = Screen.height * 0.8f;
-    private float bottomBoundary = Screen.height * 0.52f;
+    private float topBoundary;
+    private float bottomBoundary;
     Rigidbody Parent;
 
 	// Use this for initialization
 	void Start () {
+        topBoundary = Screen.height * 0.8f;
+        bottomBoundary = Screen.height * 0.52f;
         // Assumes the root object carries a Rigidbody; without one Parent is null.
         Parent = transform.root.gameObject.GetComponent<Rigidbody>();
         accelerationBtn = GameObject.Find("AccelerationKey").guiTexture;

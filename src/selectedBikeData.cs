@@ -149,7 +149,7 @@ public class selectedBikeData : MonoBehaviour {
 	}
 
 	public void unlockShareBike(){
-		PlayerPrefs.GetInt(GameEnums.Totalflights, 2);
+		PlayerPrefs.SetInt(GameEnums.Totalflights, 2);
 		ShareButton.SetActive(false);
 	}
 

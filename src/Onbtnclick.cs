@@ -6,7 +6,6 @@ using UnityEngine;
 public class Onbtnclick : MonoBehaviour
 {
 	string btn = string.Empty;
-	static System.Collections.Generic.Dictionary<string, int> bt;
 	
 	// Use this for initialization
 	void Start ()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class mute : MonoBehaviour {
 	
-	public static bool mute1;
+	public static bool muted;
 	public Texture2D muteTex;
 	public Texture2D unMuteTex;
 	// Use this for initialization
@@ -20,15 +20,15 @@ public class mute : MonoBehaviour {
 
 		if(PlayerPrefs.GetString("muteon") !="true")
         {
-	        mute1 = true;
+	        muted = true;
 	        AudioListener.volume = 0;
-            mute_sprite.mee.ChangeTheDamnSprite();
+            mute_sprite.obj.ChangeTheDamnSprite();
         }
         else
         {
-	        mute1 = false;
+	        muted = false;
         AudioListener.volume = 1;
-            mute_sprite.mee.ChangeTheDamnSprite();
+            mute_sprite.obj.ChangeTheDamnSprite();
         }
 }
 }

@@ -8,9 +8,9 @@ public class mute_sprite : MonoBehaviour {
 	/// <summary>
 	/// Assigned in Start. mute reaches it on click, so it is null until this object has started.
 	/// </summary>
-	public static mute_sprite mee;
+	public static mute_sprite obj;
 	void Start () {
-        mee = this;
+        obj = this;
 		spriteRenderer = GetComponent<SpriteRenderer>();
         if (spriteRenderer.sprite == null)
         {

@@ -95,7 +95,7 @@ public class selectedBikeData : MonoBehaviour {
 	void goToOtherLevel(){
 
 		// The Loading scene reads this name to know which level to open next.
-		Loading.levelName = selectlevel.kklevelname;
+		Loading.levelName = selectlevel.selectedLevelName;
 		print(Loading.levelName+"::levelname");
 		Application.LoadLevel("Loading");
 	}

@@ -8,7 +8,7 @@ public class selectlevel : MonoBehaviour
 {
 	public GameObject levels;
 	public static selectlevel obj;
-	public static string kklevelname;
+	public static string selectedLevelName;
 	RaycastHit hit = new RaycastHit ();
 	Ray ray = new Ray ();
 	int page;
@@ -28,7 +28,7 @@ public class selectlevel : MonoBehaviour
 			// Objects are named level1 to level11; level 1 is always open, level n once n levels are unlocked.
 			if (Physics.Raycast (ray, out hit, 20) && hit.transform.name.StartsWith ("level") && int.TryParse (hit.transform.name.Substring (5), out level)
 				&& (level == 1 || level <= PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs))) {
-				kklevelname = hit.transform.name;
+				selectedLevelName = hit.transform.name;
 				MenuPage.currentLevel = level;
 				Application.LoadLevel ("Selectplane");
 			}

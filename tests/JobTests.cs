@@ -152,7 +152,7 @@ public class JobTests
 		Do ("tap level3");
 		Assert.Equal ("Selectplane", Engine.scene);
 		Assert.Equal (3, MenuPage.currentLevel);
-		Assert.Equal ("level3", selectlevel.kklevelname);
+		Assert.Equal ("level3", selectlevel.selectedLevelName);
 	}
 
 	[Fact]
@@ -186,7 +186,7 @@ public class JobTests
 	[Fact]
 	public void SharingUnlocksPlaneTwoWhichOpensItsLevelThroughLoading ()
 	{
-		selectlevel.kklevelname = "level2";
+		selectlevel.selectedLevelName = "level2";
 		Engine.Load ("Selectplane");
 		Do ("tap arrowrighttsel", "wait 0.7");
 		At ("Bikes", 0, -15);

@@ -7,12 +7,12 @@ using UnityEngine;
 public class MobileControls : MonoBehaviour {
 
     GUITexture accelerationBtn;
-    GUITexture upBtn, leftBtn, rightBtn, downBtn, breakBtn, cameraViewBtn, gearBox, gearRodKey;
+    GUITexture upBtn, leftBtn, rightBtn, downBtn, brakeBtn, cameraViewBtn, gearBox, gearRodKey;
     private float y_assig = -35;
     public InputController ThrottleController = new InputController();
 
     float y_init, y_current, y_diff;
-    bool mouseHold, temp;
+    bool mouseHold, knobGrabbed;
     /// <summary>
     /// Limits are fractions of screen height: on an 800-pixel-tall screen the knob stays between y
     /// 416 and 640.
@@ -37,8 +37,8 @@ public class MobileControls : MonoBehaviour {
         leftBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         rightBtn = GameObject.Find("RightKey").guiTexture;
         rightBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
-        breakBtn = GameObject.Find("BrakeKey").guiTexture;
-        breakBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
+        brakeBtn = GameObject.Find("BrakeKey").guiTexture;
+        brakeBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         downBtn = GameObject.Find("DownKey").guiTexture;
         downBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         cameraViewBtn = GameObject.Find("CamerazoomKey").guiTexture;
@@ -58,11 +58,12 @@ public class MobileControls : MonoBehaviour {
         {
             MovementControl(Input.mousePosition);
         }
-        // Releasing ends the drag and clears temp so the next press can grab the knob again.
+        // Releasing ends the drag and clears knobGrabbed so the next press can grab the knob
+        // again.
         if (Input.GetMouseButtonUp(0))
         {
             mouseHold = false;
-            temp = false;
+            knobGrabbed = false;
         }
         if (mouseHold)
         {
@@ -88,18 +89,19 @@ public class MobileControls : MonoBehaviour {
                 gearBox.pixelInset = new Rect(gearBox.pixelInset.x, bottomBoundary, Screen.width / 40, Screen.width / 70);
             }
         }
-        onMouseDown();
-        onMouseUp();
+        onKeyDown();
+        onKeyUp();
 
 	}
     void MovementControl(Vector2 position)
     {
-        // temp stops y_init from being reset on every held frame, which would zero the drag delta.
-        if (gearBox.GetScreenRect().Contains(position) && !temp)
+        // knobGrabbed stops y_init from being reset on every held frame, which would zero the drag
+        // delta.
+        if (gearBox.GetScreenRect().Contains(position) && !knobGrabbed)
         {
             mouseHold = true;
             y_init = Input.mousePosition.y;
-            temp = true;
+            knobGrabbed = true;
         }
         if (accelerationBtn.GetScreenRect().Contains(position))
         {
@@ -111,7 +113,7 @@ public class MobileControls : MonoBehaviour {
         if (leftBtn.GetScreenRect().Contains(position))
         {
         }
-        if (breakBtn.GetScreenRect().Contains(position))
+        if (brakeBtn.GetScreenRect().Contains(position))
         {
         }
         if (rightBtn.GetScreenRect().Contains(position))
@@ -127,7 +129,7 @@ public class MobileControls : MonoBehaviour {
     /// <summary>
     /// Keyboard key presses checked once per frame for editor testing.
     /// </summary>
-    private void onMouseDown()
+    private void onKeyDown()
     {
         if (Input.GetKeyDown(KeyCode.UpArrow))
         {
@@ -155,7 +157,7 @@ public class MobileControls : MonoBehaviour {
     /// <summary>
     /// Keyboard key releases checked once per frame.
     /// </summary>
-    private void onMouseUp()
+    private void onKeyUp()
     {
         if (Input.GetKeyUp(KeyCode.UpArrow))
         {

@@ -16,13 +16,11 @@ public class adjustToScreen : MonoBehaviour {
 		
 		// ShouldScale takes priority: with both flags set, only the x scale changes.
 		if(ShouldScale){
-			Vector3 _scale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
-			transform.localScale = _scale;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 		}
 		
 		else if(scalexy){
-			Vector3 _scale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
-			transform.localScale = _scale;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
 		}
 	}
 
